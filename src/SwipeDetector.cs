@@ -41,8 +41,7 @@ public class SwipeDetector : MonoBehaviour
 
         repeatcount = 0;
         // Capital and small objects are never both active. Each branch below touches only its own
-        // arrays. The manual branch of the small set is the one exception, since it hides the
-        // capital containers.
+        // arrays.
         if (PlayerPrefs.GetInt("abc") == 0)
         {
 
@@ -128,7 +127,7 @@ public class SwipeDetector : MonoBehaviour
 
                 for (int k = 0; k < Letter_container.Length - 1; k++)
                 {
-                    Letter_container[k].SetActive(false);
+                    small_Letter_container[k].SetActive(false);
                 }
 
             }
