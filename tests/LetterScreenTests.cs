@@ -56,4 +56,64 @@ public class LetterScreenTests
         Assert.Equal(1, Time.timeScale);
         Assert.Contains("ad asked for: banner 0", output.ToString());
     }
+
+    [Theory]
+    [InlineData(0, "A")]
+    [InlineData(1, "a")]
+    public void SwipesGoForwardBackAndWrapToTheFirstPicture(int abc, string letter)
+    {
+        SwipeDetector screen = Load(abc, 0);
+        SpriteRenderer picture = abc == 0 ? screen.spriteobj : screen.small_spriteobj;
+
+        LetterScene.Swipe(100, 300, 400, 300);
+        Assert.False(screen.handswipe.activeSelf);
+        Assert.Equal("clip0", screen.manualclipSource.clip.name);
+        LetterScene.Run(0.2f);
+        Assert.Equal(letter + "1", picture.sprite.name);
+        Assert.Equal("clip1", screen.manualclipSource.clip.name);
+        Assert.Equal(new[] { "wobble" }, screen.small_letteranim.triggers);
+        LetterScene.Run(1);
+        Assert.Equal(new[] { "wobble", "float" }, screen.letteranim.triggers);
+
+        LetterScene.Swipe(100, 300, 400, 300);
+        LetterScene.Run(0.2f);
+        LetterScene.Swipe(100, 300, 400, 300);
+        LetterScene.Run(0.2f);
+        Assert.Equal(letter + "3", picture.sprite.name);
+        LetterScene.Swipe(400, 300, 100, 300);
+        LetterScene.Run(0.2f);
+        Assert.Equal(letter + "2", picture.sprite.name);
+        Assert.Equal("clip2", screen.manualclipSource.clip.name);
+        LetterScene.Swipe(100, 300, 400, 300);
+        LetterScene.Run(0.2f);
+
+        LetterScene.Swipe(100, 300, 400, 300);
+        LetterScene.Run(0.3f);
+        Assert.Equal(letter + "3", picture.sprite.name);
+        LetterScene.Run(0.3f);
+        Assert.Equal(letter + "0", picture.sprite.name);
+        Assert.Equal("clip0", screen.manualclipSource.clip.name);
+    }
+
+    [Fact]
+    public void ShortVerticalAndAutoModeSwipesAreIgnoredAndLeftOnTheFirstPictureReplaysIt()
+    {
+        SwipeDetector screen = Load(0, 0);
+        LetterScene.Swipe(100, 300, 130, 300);
+        LetterScene.Swipe(100, 100, 100, 400);
+        LetterScene.Run(1.5f);
+        Assert.Equal("A0", screen.spriteobj.sprite.name);
+        Assert.Empty(screen.letteranim.triggers);
+
+        LetterScene.Swipe(400, 300, 100, 300);
+        LetterScene.Run(0.2f);
+        Assert.Equal("A0", screen.spriteobj.sprite.name);
+        Assert.Equal(new[] { "wobble" }, screen.letteranim.triggers);
+        Assert.True(screen.handswipe.activeSelf);
+
+        SwipeDetector auto = Load(0, 1);
+        LetterScene.Swipe(100, 300, 400, 300);
+        LetterScene.Run(1.5f);
+        Assert.Empty(auto.small_letteranim.triggers);
+    }
 }
