@@ -27,6 +27,11 @@ public class LetterScreenTests
         return screen;
     }
 
+    int Interstitials()
+    {
+        return output.ToString().Split("ad asked for: interstitial").Length - 1;
+    }
+
     [Theory]
     [InlineData(0, 0)]
     [InlineData(1, 0)]
@@ -115,5 +120,82 @@ public class LetterScreenTests
         LetterScene.Swipe(100, 300, 400, 300);
         LetterScene.Run(1.5f);
         Assert.Empty(auto.small_letteranim.triggers);
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void AutoModeBuildsTheLetterTwiceThenGoesHome(int abc)
+    {
+        SwipeDetector screen = Load(abc, 1);
+        GameObject[] containers = abc == 0 ? screen.Letter_container : screen.small_Letter_container;
+        List<string> stages = new List<string> { LetterScene.Active(containers) };
+        HashSet<int> bursts = new HashSet<int>();
+
+        LetterScene.Run(60, () =>
+        {
+            if (stages.Last() != LetterScene.Active(containers))
+            {
+                stages.Add(LetterScene.Active(containers));
+            }
+            bursts.Add(Engine.objects.Count(o => o.name == "particle(Clone)"));
+        });
+
+        string build = "0 1 2 3 4 3 4 5 6 7 8";
+        Assert.Equal(build + " none " + build, string.Join(" ", stages));
+        Assert.True((abc == 0 ? screen.Auto_letters : screen.small_Auto_letters)[25].activeSelf);
+        Assert.Equal(new[] { 0, 1, 2 }, bursts.OrderBy(n => n));
+        Assert.Equal(1, Interstitials());
+        Assert.Equal("Home", SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void PausePausesTheModesSourceAndStopsTheBuildUntilResume()
+    {
+        SwipeDetector screen = Load(0, 1);
+        LetterScene.Run(2);
+        screen.Pause_btn();
+        LetterScene.Run(5);
+        Assert.Equal(1, Interstitials());
+        Assert.False(screen.autoSource.isPlaying);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(screen.playbtn.gameObject.activeSelf);
+        Assert.False(screen.pausebtn.gameObject.activeSelf);
+        Assert.Equal("0-3", LetterScene.Active(screen.Auto_letters));
+
+        screen.Resume_btn();
+        LetterScene.Run(0.5f);
+        Assert.True(screen.autoSource.isPlaying);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(screen.playbtn.gameObject.activeSelf);
+        Assert.True(screen.pausebtn.gameObject.activeSelf);
+        Assert.Equal("0-4", LetterScene.Active(screen.Auto_letters));
+
+        SwipeDetector manual = Load(0, 0);
+        manual.Pause_btn();
+        Assert.False(manual.GetComponent<AudioSource>().isPlaying);
+        manual.Resume_btn();
+        Assert.True(manual.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void HomeButtonAsksForTheInterstitialAndLoadsHome()
+    {
+        SwipeDetector screen = Load(0, 0);
+        screen.Home_btn();
+        Assert.Equal(1, Interstitials());
+        Assert.Equal("Home", SceneManager.loadedScene);
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void BackKeyLoadsHomeWithNoAd(int play)
+    {
+        Load(0, play);
+        Assert.Null(SceneManager.loadedScene);
+        LetterScene.Back();
+        Assert.Equal("Home", SceneManager.loadedScene);
+        Assert.Equal(0, Interstitials());
     }
 }
