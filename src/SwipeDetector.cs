@@ -314,7 +314,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.5f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.25f);
+                partlife = 0.25f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[0].SetActive(false);
@@ -358,7 +358,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.6f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.9f);
+                partlife = 0.9f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[1].SetActive(false);
@@ -416,7 +416,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.55f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.5f);
+                partlife = 0.5f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[2].SetActive(false);
@@ -461,7 +461,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.15f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.6f);
+                partlife = 0.6f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[3].SetActive(false);
@@ -544,7 +544,7 @@ public class SwipeDetector : MonoBehaviour
 
                 yield return new WaitForSeconds(0.15f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.6f);
+                partlife = 0.6f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[3].SetActive(false);
@@ -597,7 +597,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.65f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.7f);
+                partlife = 0.7f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[4].SetActive(false);
@@ -629,7 +629,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.65f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.8f);
+                partlife = 0.8f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[5].SetActive(false);
@@ -661,7 +661,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.75f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.4f);
+                partlife = 0.4f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[6].SetActive(false);
@@ -693,7 +693,7 @@ public class SwipeDetector : MonoBehaviour
             {
                 yield return new WaitForSeconds(0.75f);
                 Invoke("Particlesfunc", 0.1f);
-                Destroy(temppart, 0.5f);
+                partlife = 0.5f;
                 if (PlayerPrefs.GetInt("abc") == 0)
                 {
                     Letter_container[7].SetActive(false);
@@ -753,11 +753,13 @@ public class SwipeDetector : MonoBehaviour
     }
 
     /// <summary>
-    /// Each burst is a fresh instance of the particle prefab. temppart holds only the latest one.
+    /// Each burst is a fresh instance of the particle prefab. temppart holds only the latest one,
+    /// which is destroyed partlife seconds after it appears.
     /// </summary>
     void Particlesfunc()
     {
         temppart = Instantiate(particle);
+        Destroy(temppart, partlife);
     }
     /// <summary>
     /// The 0.7 s wait lets the last piece be seen before the interstitial and the scene change.
@@ -790,7 +792,7 @@ public class SwipeDetector : MonoBehaviour
             }
 
             Invoke("Particlesfunc", 0.1f);
-            Destroy(temppart, 0.1f);
+            partlife = 0.1f;
             if (PlayerPrefs.GetInt("abc") == 0)
             {
                 Auto_letters[autolettercount].SetActive(true);
@@ -857,7 +859,7 @@ public class SwipeDetector : MonoBehaviour
 
 
             Invoke("Particlesfunc", 0.1f);
-            Destroy(temppart, 0.25f);
+            partlife = 0.25f;
             if (PlayerPrefs.GetInt("abc") == 0)
             {
                 Auto_letters[autolettercount].SetActive(true);
@@ -960,6 +962,10 @@ public class SwipeDetector : MonoBehaviour
     int autolettercount;
     public GameObject particle;
     GameObject temppart;
+    /// <summary>
+    /// Lifetime of the next burst, set where Particlesfunc is invoked.
+    /// </summary>
+    float partlife;
     /// <summary>
     /// Number of automatic replays so far. Once it reaches 1, the next finished run loads Home.
     /// </summary>

@@ -144,7 +144,7 @@ public class LetterScreenTests
         string build = "0 1 2 3 4 3 4 5 6 7 8";
         Assert.Equal(build + " none " + build, string.Join(" ", stages));
         Assert.True((abc == 0 ? screen.Auto_letters : screen.small_Auto_letters)[25].activeSelf);
-        Assert.Equal(new[] { 0, 1, 2 }, bursts.OrderBy(n => n));
+        Assert.Equal(new[] { 0, 1 }, bursts.OrderBy(n => n));
         Assert.Equal(1, Interstitials());
         Assert.Equal("Home", SceneManager.loadedScene);
     }
