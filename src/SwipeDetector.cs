@@ -14,10 +14,6 @@ using UnityEngine.UI;
 /// </summary>
 public class SwipeDetector : MonoBehaviour
 {
-    public SwipeDetector()
-    {
-    }
-
     private void Start()
     {
         // Time.timeScale is global and outlives a scene load, and Pause_btn sets it to 0.
